@@ -16,19 +16,19 @@ namespace MultipleDataSources
         protected void Page_Load(object sender, EventArgs e)
         {
             var report = new GrapeCity.ActiveReports.PageReport(new System.IO.FileInfo(Server.MapPath("Reports/RDL动态数据源.rdlx")));
-            report.Document.LocateDataSource += new GrapeCity.ActiveReports.LocateDataSourceEventHandler(locatedate);
+            report.Document.LocateDataSource += new GrapeCity.ActiveReports.LocateDataSourceEventHandler(OnLocateDataSource);
 
             this.WebViewer1.Report = report;
         }
 
-        private void locatedate(object sender, GrapeCity.ActiveReports.LocateDataSourceEventArgs args)
+        private void OnLocateDataSource(object sender, GrapeCity.ActiveReports.LocateDataSourceEventArgs args)
         {
             if (args.DataSourceName == "DataSource1")
             {
                 if (args.DataSetName == "DataSet1")
                 {
                     // 返回列表源的数据
-                    args.Data = this.returndata();
+                    args.Data = this.GetProducts();
                 }
             }
 
@@ -37,13 +37,13 @@ namespace MultipleDataSources
                 if (args.DataSetName == "DataSet3")
                 {
                     // 返回列表源的数据
-                    args.Data = this.returndata1();
+                    args.Data = this.GetSuppliers();
                 }
             }
 
         }
 
-        private DataTable returndata()
+        private DataTable GetProducts()
         {
             // 1.创建表
             DataTable dataTable = new DataTable();
@@ -70,7 +70,7 @@ namespace MultipleDataSources
             return dataTable;
         }
 
-        private DataTable returndata1()
+        private DataTable GetSuppliers()
         {
             // 1.创建表
             DataTable dataTable = new DataTable();
